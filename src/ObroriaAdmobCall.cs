@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members; it only exists as an attachable component.
+/// </summary>
+public class ObroriaAdmobCall : MonoBehaviour
+{
+}
