@@ -116,7 +116,7 @@ public class SwingHGameUI : MonoBehaviour
 	private void Leaderbtn()
 	{
 		Debug.Log("Leaderbtn");
-		GooglePlayManager.instance.showLeaderBoardById("YOUR_LEADERBOARD_ID");
+		GooglePlayManager.instance.ShowLeaderBoardById("YOUR_LEADERBOARD_ID");
 	}
 
 	/// <summary>

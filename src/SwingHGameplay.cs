@@ -155,7 +155,7 @@ public class SwingHGameplay : MonoBehaviour
 		state = GameState.gameover;
 		SetHighScore(score);
 		SwingHGameUI.instance.GameOver();
-		GooglePlayManager.instance.submitScoreById("YOUR_LEADERBOARD_ID", score);
+		GooglePlayManager.instance.SubmitScoreById("YOUR_LEADERBOARD_ID", score);
 
 		TorritiaNativeAndroidPlugin.instance.ShowInterstitial();
 		TorritiaNativeAndroidPlugin.ShowBanner(true);

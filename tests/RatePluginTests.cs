@@ -1,0 +1,27 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class RatePluginTests
+{
+    [Fact]
+    public void PromptsOnceAfterFiveMenuLoads()
+    {
+        Engine.Reset();
+        for (int i = 0; i < 4; i++)
+        {
+            RatePlugin.AddCountTime();
+        }
+        Assert.False(RatePlugin.IsShowRate());
+        RatePlugin.AddCountTime();
+        Assert.True(RatePlugin.IsShowRate());
+
+        var output = new System.IO.StringWriter();
+        System.Console.SetOut(output);
+        RatePlugin.ShowRate();
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=YOUR_APP_ID", output.ToString());
+        RatePlugin.AddCountTime();
+        Assert.False(RatePlugin.IsShowRate());
+    }
+}
