@@ -9,8 +9,8 @@ public class CharacterController : MonoBehaviour
 {
     // Picks the boom: red (do) or blue (xanh).
     public bool isDo;
-    public float jumpSpeed = 8f;
-    public float gravity = 30f;
+    public float jumpSpeed = 9f;
+    public float gravity = 40f;
     private bool isJumping;
     private float groundY;
     private float upSpeed;

@@ -106,6 +106,10 @@ public class GameUI : MonoBehaviour
         // 1.9 s is kept only when the rate prompt is shown.
         float timeDelay = 1.9f;
         SoundsController.instance.die.Play();
+        if(isShowTrungGianAds)
+        {
+            TorritiaNativeAndroidPlugin.instance.ShowInterstitial();
+        }
 
         if(RatePlugin.IsShowRate())
         {
@@ -188,10 +192,12 @@ public class GameUI : MonoBehaviour
 
     void LeaderBoard()
     {
+        TorritiaNativeAndroidPlugin.ShowLeaderboard("YOUR_LEADERBOARD_ID");
     }
 
     void AchievementsShow()
     {
+        TorritiaNativeAndroidPlugin.ShowAchievements();
     }
 
     public void ChangeColorBackGround()

@@ -40,9 +40,11 @@ public class Login : MonoBehaviour
 
     void LeaderBoard()
     {
+        TorritiaNativeAndroidPlugin.ShowLeaderboard("YOUR_LEADERBOARD_ID");
     }
 
     void AchievementsShow()
     {
+        TorritiaNativeAndroidPlugin.ShowAchievements();
     }
 }
