@@ -85,6 +85,83 @@ public static class Scenes
 
     static void Swing()
     {
+        var gameplay = Make("SwingHGameplay").AddComponent<SwingHGameplay>();
+        gameplay.SwingHLineRender = Make("SwingHLineRender", gameplay).AddComponent<SwingHLineRender>();
+        gameplay.SwingHLineRender.myLine = Make("myLine", gameplay.SwingHLineRender).AddComponent<LineRenderer>();
+        gameplay.SwingHLineRender.defaulPosition = Make("defaulPosition", gameplay.SwingHLineRender, 0, 3).transform;
+        // One hanger prefab a position: the hero swings from between the high and the low platform of its index.
+        gameplay.ListPositionHighPlastfrom = new[] { Make("ListPositionHighPlastfrom[0]", null, -5.5f, 0).transform, Make("ListPositionHighPlastfrom[1]", null, -5, -0.5f).transform };
+        gameplay.ListPositionLowPlastfrom = new[] { Make("ListPositionLowPlastfrom[0]", null, 5.5f, -3).transform, Make("ListPositionLowPlastfrom[1]", null, 6, -3.5f).transform };
+        gameplay.highPlashFrom = Platform("highPlashFrom", SwingHPlashFrom.NameToLayers.Ground1, gameplay.ListPositionHighPlastfrom[0]);
+        gameplay.highPlashFrom.isHight = true;
+        gameplay.lowPlashFrom = Platform("lowPlashFrom", SwingHPlashFrom.NameToLayers.Ground2, gameplay.ListPositionLowPlastfrom[0]);
+        GameObject.Find("Player").SetActive(false);
+        Make("SwingHCreator").AddComponent<SwingHCreator>().HangersCreatorList = new List<SwingHHanger> { Hanger(0, 0), Hanger(0.5f, -0.5f) };
+
+        var ui = Make("SwingHGameUI").AddComponent<SwingHGameUI>();
+        var panel = Make("gameOverPanel", ui, 0, 4).transform;
+        var add1 = Make("Add1Score", ui, 2, 7).AddComponent<SwingHAddAnimations>();
+        Set(add1, "myAnimtor", add1.gameObject.AddComponent<Animator>());
+        Set(ui, "gameOverPanel", panel, "gameOverScore", Text("gameOverScore", panel, 0, 1), "gameOverbest", Text("gameOverbest", panel, 0, 0),
+            "scoretxt", Text("scoretxt", ui, 0, 7), "windtxt", Text("windtxt", ui, -3, 6), "gravitytxt", Text("gravitytxt", ui, 3, 6),
+            "windRighDriection", Sprite("windRighDriection", ui, -2, 5, Color.white).transform,
+            "windLeftDriection", Sprite("windLeftDriection", ui, -4, 5, Color.white).transform,
+            "gravityupDriection", Sprite("gravityupDriection", ui, 3, 5.5f, Color.white).transform,
+            "gravitydownDriection", Sprite("gravitydownDriection", ui, 3, 4.5f, Color.white).transform, "Add1Score", add1);
+        foreach (var (method, x) in new[] { ("Replaybtn", -3f), ("Sharebtn", -1f), ("Ratebtn", 1f), ("Leaderbtn", 3f) })
+        {
+            Button(method, ui, method, panel, x, -1);
+        }
+
+        var sounds = Make("SwingHSoundsController").AddComponent<SwingHSoundsController>();
+        sounds.buttonclick = Sound("buttonclick", sounds);
+        sounds.jump = Sound("jump", sounds);
+        sounds.die = Sound("die", sounds);
+        sounds.newbest = Sound("newbest", sounds);
+        sounds.groundTouch = Sound("groundTouch", sounds);
+        sounds.add1 = Sound("add1", sounds);
+        Make("SwingHInputController").AddComponent<SwingHInputController>();
+        var trigger = Make("SwingHGameOverTrigger", null, 0, -8);
+        trigger.AddComponent<Collider2D>().size = new Vector2(40, 1);
+        trigger.AddComponent<SwingHGameOverTrigger>();
+        Plugin();
+    }
+
+    static SwingHPlashFrom Platform(string name, SwingHPlashFrom.NameToLayers layer, Transform at)
+    {
+        var go = Make(name, null, at.position.x, at.position.y);
+        go.layer = LayerMask.NameToLayer(layer.ToString());
+        go.AddComponent<Collider2D>().size = new Vector2(3, 0.5f);
+        var platform = go.AddComponent<SwingHPlashFrom>();
+        platform.myLayer = layer;
+        var player = Sprite("Player", go, 0, 0.75f, Color.white);
+        Set(platform, "Player", player.transform, "waitPosition", Make("waitPosition", go, -1, 0.75f).transform,
+            "playerAnimator", player.gameObject.AddComponent<Animator>());
+        var target = Sprite("redTarget", go, 0, 0.35f, Color.red).gameObject;
+        target.layer = LayerMask.NameToLayer("RedTarget");
+        target.AddComponent<Collider2D>().size = new Vector2(0.6f, 0.2f);
+        return platform;
+    }
+
+    // A hanger prefab: the hero hangs 60 degrees to the left of the Hanger point, on a rope of 4.
+    static SwingHHanger Hanger(float x, float y)
+    {
+        var go = Make("hanger", null, x, y);
+        var hanger = go.AddComponent<SwingHHanger>();
+        hanger.Hanger = Make("Hanger", go, 0, 3).transform;
+        var body = Make("HangePlayer", go, -3.46f, 1);
+        body.AddComponent<Rigidbody2D>();
+        body.AddComponent<Collider2D>().size = new Vector2(0.5f, 1);
+        hanger.playerDistanceJoint = body.AddComponent<DistanceJoint2D>();
+        hanger.playerDistanceJoint.connectedAnchor = hanger.Hanger.position;
+        hanger.playerDistanceJoint.distance = 4;
+        hanger.destination = Make("destination", body, 0, 0.5f).transform;
+        hanger.root = Make("root", body, 0, -0.4f).transform;
+        hanger.target = Make("target", body, 0, -0.6f).transform;
+        hanger.playerisHanging = Sprite("playerisHanging", body, 0, 0, Color.white).gameObject;
+        hanger.playerisDroping = Sprite("playerisDroping", body, 0, 0, Color.white).gameObject;
+        Engine.Prefab(go);
+        return hanger;
     }
 
     static void Plugin()
@@ -95,10 +172,10 @@ public static class Scenes
         plugin.admobButtonStyle = new GUIStyle();
     }
 
-    static GameObject Make(string name, Component parent = null, float x = 0, float y = 0)
+    static GameObject Make(string name, Object parent = null, float x = 0, float y = 0)
     {
         var go = new GameObject(name);
-        go.transform.parent = parent?.transform;
+        go.transform.parent = parent is GameObject owner ? owner.transform : (parent as Component)?.transform;
         go.transform.localPosition = new Vector3(x, y);
         return go;
     }
@@ -119,10 +196,10 @@ public static class Scenes
         }
     }
 
-    static TextMesh Text(string name, Component parent, float x, float y) => Make(name, parent, x, y).AddComponent<TextMesh>();
-    static AudioSource Sound(string name, Component parent) => Make(name, parent).AddComponent<AudioSource>();
+    static TextMesh Text(string name, Object parent, float x, float y) => Make(name, parent, x, y).AddComponent<TextMesh>();
+    static AudioSource Sound(string name, Object parent) => Make(name, parent).AddComponent<AudioSource>();
 
-    static SpriteRenderer Sprite(string name, Component parent, float x, float y, Color color)
+    static SpriteRenderer Sprite(string name, Object parent, float x, float y, Color color)
     {
         var sprite = Make(name, parent, x, y).AddComponent<SpriteRenderer>();
         sprite.color = color;
@@ -130,7 +207,7 @@ public static class Scenes
     }
 
     // A button that no field holds is named after the method it sends.
-    static GameObject Button(string name, Component controller, string method, Component parent, float x, float y)
+    static GameObject Button(string name, Component controller, string method, Object parent, float x, float y)
     {
         var button = Make(name, parent, x, y);
         button.AddComponent<Collider2D>();

@@ -22,8 +22,7 @@ public class SwingHHanger : MonoBehaviour
 
 		SwingHGameplay.instance.SwingHLineRender.origin = Hanger;
 		SwingHGameplay.instance.SwingHLineRender.destination = destination;
-		// String concatenation runs left to right, so score 3 gives the name "31", not "4".
-		gameObject.name = string.Empty + SwingHGameplay.instance.score + 1;
+		gameObject.name = string.Empty + (SwingHGameplay.instance.score + 1);
 	}
 
 	// Update is called once per frame
