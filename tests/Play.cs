@@ -7,11 +7,15 @@ using UnityEngine;
 /// </summary>
 public static class Play
 {
+    static StringWriter output = new StringWriter();
+
     public static void Reset()
     {
         Engine.Reset();
         MoveConst.activeGlobal = true;
         UnityEngine.Random.InitState(1);
+        output = new StringWriter();
+        Console.SetOut(output);
     }
 
     public static void Start(string game)
@@ -20,16 +24,16 @@ public static class Play
         Scenes.Start(game);
     }
 
-    /// <summary>Runs the commands and returns what was printed meanwhile.</summary>
+    /// <summary>Runs the commands and returns what was printed since the last call.</summary>
     public static string Run(params string[] commands)
     {
-        var output = new StringWriter();
-        Console.SetOut(output);
         foreach (var command in commands)
         {
             Program.Run(command);
         }
-        return output.ToString();
+        var text = output.ToString();
+        output.GetStringBuilder().Clear();
+        return text;
     }
 
     public static int Count(string text, string part) => text.Split(part).Length - 1;
