@@ -3,8 +3,6 @@ using Xunit;
 
 public class PluginTests
 {
-    static string LastBannerDestroyed => "AdMob: banner " + (GADBannerIdFactory.nextId - 1) + " destroyed";
-
     [Fact]
     public void ARectangleBannerGetsItsCloseButtonLaterAndFallsBackToASmartBanner()
     {
@@ -22,7 +20,7 @@ public class PluginTests
         Assert.Contains("MEDIUM_RECTANGLE", Play.Run());
         Assert.Contains("SMART_BANNER at LowerCenter", Play.Run("wait 10"));
         TorritiaNativeAndroidPlugin.HideBanner();
-        Assert.Contains(LastBannerDestroyed, Play.Run());
+        Assert.Contains("AdMob: banner " + (GADBannerIdFactory.nextId - 1) + " destroyed", Play.Run());
     }
 
     [Fact]

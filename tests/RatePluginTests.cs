@@ -8,7 +8,7 @@ public class RatePluginTests
     [Fact]
     public void PromptsOnceAfterFiveMenuLoads()
     {
-        Engine.Reset();
+        Play.Reset();
         for (int i = 0; i < 4; i++)
         {
             RatePlugin.AddCountTime();
@@ -16,11 +16,8 @@ public class RatePluginTests
         Assert.False(RatePlugin.IsShowRate());
         RatePlugin.AddCountTime();
         Assert.True(RatePlugin.IsShowRate());
-
-        var output = new System.IO.StringWriter();
-        System.Console.SetOut(output);
         RatePlugin.ShowRate();
-        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=YOUR_APP_ID", output.ToString());
+        Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=YOUR_APP_ID", Play.Run());
         RatePlugin.AddCountTime();
         Assert.False(RatePlugin.IsShowRate());
     }
