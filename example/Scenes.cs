@@ -95,7 +95,7 @@ public static class Scenes
         gameplay.highPlashFrom = Platform("highPlashFrom", SwingHPlashFrom.NameToLayers.Ground1, gameplay.ListPositionHighPlastfrom[0]);
         gameplay.highPlashFrom.isHight = true;
         gameplay.lowPlashFrom = Platform("lowPlashFrom", SwingHPlashFrom.NameToLayers.Ground2, gameplay.ListPositionLowPlastfrom[0]);
-        GameObject.Find("Player").SetActive(false);
+        gameplay.lowPlashFrom.gameObject.GetComponentInChildren<Animator>().gameObject.SetActive(false);
         Make("SwingHCreator").AddComponent<SwingHCreator>().HangersCreatorList = new List<SwingHHanger> { Hanger(0, 0), Hanger(0.5f, -0.5f) };
 
         var ui = Make("SwingHGameUI").AddComponent<SwingHGameUI>();
