@@ -99,16 +99,19 @@ public class SwingTests
     }
 
     [Fact]
-    public void DropsPutWindAndGravityOnTheBodyOnceAndOnlyTheLowPlatformCounts()
+    public void ADropPutsWindAndGravityOnTheBodyAndOnlyTheLowPlatformCounts()
     {
         Play.Reset();
         Start("wait 1.5");
         var gameplay = SwingHGameplay.instance;
         gameplay.wind = 4;
         gameplay.gravity = 2;
-        var output = Play.Run("touch 100", "wait 0.1", "touch 100");
+        var output = Play.Run("touch 100");
+        var body = GameObject.Find("HangePlayer");
+        Assert.Equal(1.3f, body.GetComponent<Rigidbody2D>().gravityScale, 4);
+        Assert.False(body.GetComponent<DistanceJoint2D>().enabled);
+        output += Play.Run("wait 0.1", "touch 100");
         Assert.Equal(1, Play.Count(output, "sound: jump"));
-        Assert.False(GameObject.Find("HangePlayer").GetComponent<DistanceJoint2D>().enabled);
         Assert.False(gameplay.HitPlashFrom(gameplay.highPlashFrom.myLayer, Vector3.right));
         Assert.Equal(0, gameplay.score);
 
