@@ -66,12 +66,14 @@ namespace UnityEngine
                 body.transform.position = new Vector3(p.x, p.y, body.transform.position.z);
             }
             var colliders = Active<Collider2D>().Where(c => c.enabled).ToList();
+            var boxes = colliders.Select(c => (min: c.Min, max: c.Max)).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider2D a = colliders[i], b = colliders[j];
-                    if (a.Min.x < b.Max.x && b.Min.x < a.Max.x && a.Min.y < b.Max.y && b.Min.y < a.Max.y
+                    var (boxA, boxB) = (boxes[i], boxes[j]);
+                    if (boxA.min.x < boxB.max.x && boxB.min.x < boxA.max.x && boxA.min.y < boxB.max.y && boxB.min.y < boxA.max.y
                         && now.Add((a, b)) && !touching.Contains((a, b)))
                     {
                         a.gameObject.SendMessage("OnTriggerEnter2D", b);
