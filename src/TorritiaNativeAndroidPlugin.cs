@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections;
 
 
 public class TorritiaNativeAndroidPlugin : MonoBehaviour
@@ -235,20 +236,23 @@ public class TorritiaNativeAndroidPlugin : MonoBehaviour
 	{
 		var caption = "Big Hero Up";
 		var message = "Phew! Check out my score! " + GameManager.instance.GetHighScore() + " Times Up, awesome! #Big #Heo #up " + url;
-		TakeScreenShoot();
-		if (isTakedScreenShoot)
-		{
-			AndroidSocialGate.StartShareIntent(caption, message, screenShoot, "facebook.katana");
-		}
+		StartCoroutine(ShareAtEndOfFrame(caption, message, "facebook.katana"));
 		AndroidGoogleAnalytics.instance.SendEvent(ShareAppEventName + "ShareFB", "ShareFB", ShareAppEventName + "Share ShareFB");
 	}
 
 	public void Share(String caption, String message)
 	{
+		StartCoroutine(ShareAtEndOfFrame(caption, message, String.Empty));
+	}
+
+	// Share buttons run before the frame is drawn, so the shot waits for the end of the frame.
+	private IEnumerator ShareAtEndOfFrame(String caption, String message, String packageName)
+	{
+		yield return new WaitForEndOfFrame();
 		TakeScreenShoot();
 		if (isTakedScreenShoot)
 		{
-			AndroidSocialGate.StartShareIntent(caption, message, screenShoot, String.Empty);
+			AndroidSocialGate.StartShareIntent(caption, message, screenShoot, packageName);
 		}
 	}
 

@@ -52,7 +52,7 @@ public class PluginTests
         Play.Run("click Play", "wait 0.3");
         TorritiaNativeAndroidPlugin.instance.ShareFacebook("URL");
         TorritiaNativeAndroidPlugin.instance.Share("Caption", "Message");
-        var output = Play.Run();
+        var output = Play.Run("wait 0.02");
         Assert.Contains("Share to facebook.katana: Big Hero Up | Phew! Check out my score! 7 Times Up, awesome! #Big #Heo #up URL | with screenshot", output);
         Assert.Contains("Analytics: event BigHeroUpShareFB / ShareFB / BigHeroUpShare ShareFB", output);
         Assert.Contains("Share to any app: Caption | Message | with screenshot", output);

@@ -91,6 +91,7 @@ public class SwingTests
         Assert.Equal(2, PlayerPrefs.GetInt("HIGHSCORE_001"));
         var output = Play.Run("click Sharebtn", "wait 0.3", "click Ratebtn", "wait 0.3", "click Leaderbtn", "wait 0.3");
         Assert.Contains("Share to any app: Swing Hero | My best is 2 ! Can you do it!?! \nhttps://play.google.com/store/apps/details?id=com.swinghero.hd | with screenshot", output);
+        Assert.DoesNotContain("ReadPixels", output);
         Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=com.swinghero.hd", output);
         Assert.Contains("Google Play: leaderboard YOUR_LEADERBOARD_ID", output);
         output = Play.Run("click Replaybtn", "wait 0.3");

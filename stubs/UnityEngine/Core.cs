@@ -162,6 +162,8 @@ namespace UnityEngine
         public void StartCoroutine(IEnumerator routine) => Engine.Step(this, routine);
     }
 
+    public class WaitForEndOfFrame { }
+
     public class WaitForSeconds
     {
         internal readonly float seconds;
@@ -176,6 +178,8 @@ namespace UnityEngine
         public static readonly List<GameObject> objects = new();
         internal static readonly List<(MonoBehaviour who, string method, float time)> invokes = new();
         internal static readonly List<(MonoBehaviour who, IEnumerator routine, float time)> routines = new();
+        internal static readonly List<(MonoBehaviour who, IEnumerator routine)> endOfFrame = new();
+        internal static bool drawn;
         internal static readonly List<Object> destroying = new();
         static readonly Dictionary<string, Action> scenes = new();
         internal static string loading;
@@ -197,6 +201,7 @@ namespace UnityEngine
             foreach (var go in objects.ToList()) Kill(go);
             invokes.Clear();
             routines.Clear();
+            endOfFrame.Clear();
             destroying.Clear();
             loading = null;
             Time.time = fixedTime = 0;
@@ -249,6 +254,13 @@ namespace UnityEngine
                 if (!r.who.Dead) Step(r.who, r.routine);
             }
             Send("OnGUI");
+            drawn = true;
+            foreach (var r in endOfFrame.ToList())
+            {
+                endOfFrame.Remove(r);
+                if (!r.who.Dead) Step(r.who, r.routine);
+            }
+            drawn = false;
             Input.touches = new Touch[0];
             guiClick = null;
             Flush();
@@ -261,8 +273,9 @@ namespace UnityEngine
 
         internal static void Step(MonoBehaviour who, IEnumerator routine)
         {
-            if (routine.MoveNext())
-                routines.Add((who, routine, Time.time + (routine.Current is WaitForSeconds w ? w.seconds : 0)));
+            if (!routine.MoveNext()) return;
+            if (routine.Current is WaitForEndOfFrame) endOfFrame.Add((who, routine));
+            else routines.Add((who, routine, Time.time + (routine.Current is WaitForSeconds w ? w.seconds : 0)));
         }
 
         static List<MonoBehaviour> Scripts() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();

@@ -91,7 +91,11 @@ namespace UnityEngine
     public class Texture2D : Object
     {
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) { }
-        public void ReadPixels(Rect source, int destX, int destY) { }
+        // The screen can be read only once the frame is drawn, in an end-of-frame coroutine.
+        public void ReadPixels(Rect source, int destX, int destY)
+        {
+            if (!Engine.drawn) Debug.Log("error: ReadPixels outside a drawn frame reads no screen");
+        }
         public void Apply() { }
     }
 
