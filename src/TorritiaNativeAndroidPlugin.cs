@@ -223,6 +223,10 @@ public class TorritiaNativeAndroidPlugin : MonoBehaviour
 
 	public void TakeScreenShoot()
 	{
+		if (screenShoot != null)
+		{
+			Destroy(screenShoot);
+		}
 		screenShoot = ScreenShoot();
 		isTakedScreenShoot = true;
 	}
