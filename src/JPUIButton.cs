@@ -43,6 +43,7 @@ public class JPUIButton : MonoBehaviour
     void OnMouseDown()
     {
         isOnMouseDown = true;
+        timeDown = 0;
         if(changeScaleWhenClick)
         {
             StartCoroutine(WhiteClick());
