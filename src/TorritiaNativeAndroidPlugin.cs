@@ -33,6 +33,8 @@ public class TorritiaNativeAndroidPlugin : MonoBehaviour
 		// The banner id is taken as one below the factory's next id, so this destroys the most
 		// recently created banner before a new one is made.
 		AndroidAdMobController.instance.DestroyBanner(GADBannerIdFactory.nextId - 1);
+		instance.CancelInvoke("InvokeShow_HideAdmobBtn");
+		instance.CancelInvoke("AutoHideAdmob");
 
 		TextAnchor anchorPositionBanner = TextAnchor.LowerCenter;
 		GADBannerSize bannerType = GADBannerSize.SMART_BANNER;
@@ -80,8 +82,8 @@ public class TorritiaNativeAndroidPlugin : MonoBehaviour
 	}
 	public float autoHideAdmobTime;
 	/// <summary>
-	/// The timer may fire after the player already closed the rectangle; the flag keeps it from
-	/// recreating a banner then.
+	/// Showing or hiding a banner cancels this timer, and the flag keeps it from recreating a banner
+	/// after the player closed the rectangle.
 	/// </summary>
 	private void AutoHideAdmob()
 	{
@@ -95,6 +97,8 @@ public class TorritiaNativeAndroidPlugin : MonoBehaviour
 	public static void HideBanner()
 	{
 		AndroidAdMobController.instance.DestroyBanner(GADBannerIdFactory.nextId - 1);
+		instance.CancelInvoke("InvokeShow_HideAdmobBtn");
+		instance.CancelInvoke("AutoHideAdmob");
 	}
 
 	#endregion

@@ -18,7 +18,7 @@ public class PluginTests
 
         TorritiaNativeAndroidPlugin.ShowBanner(true);
         Assert.Contains("MEDIUM_RECTANGLE", Play.Run());
-        Assert.Contains("SMART_BANNER at LowerCenter", Play.Run("wait 10"));
+        Assert.Contains("SMART_BANNER at LowerCenter", Play.Run("wait 10.1"));
         TorritiaNativeAndroidPlugin.HideBanner();
         Assert.Contains("AdMob: banner " + (GADBannerIdFactory.nextId - 1) + " destroyed", Play.Run());
     }

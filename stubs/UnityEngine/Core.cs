@@ -159,6 +159,7 @@ namespace UnityEngine
         }
 
         public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Time.time + time));
+        public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.who == this && i.method == methodName);
         public void StartCoroutine(IEnumerator routine) => Engine.Step(this, routine);
     }
 
