@@ -30,11 +30,9 @@ public class TorritiaNativeAndroidPlugin : MonoBehaviour
 	// -----------------Admod method--------------------
 	public static void ShowBanner(bool canRect = true)
 	{
-		// The banner id is taken as one below the factory's next id, so this destroys the most
-		// recently created banner before a new one is made.
-		AndroidAdMobController.instance.DestroyBanner(GADBannerIdFactory.nextId - 1);
-		instance.CancelInvoke("InvokeShow_HideAdmobBtn");
-		instance.CancelInvoke("AutoHideAdmob");
+		// HideBanner takes the banner id as one below the factory's next id, so this destroys the
+		// most recently created banner, and stops its timers, before a new one is made.
+		HideBanner();
 
 		TextAnchor anchorPositionBanner = TextAnchor.LowerCenter;
 		GADBannerSize bannerType = GADBannerSize.SMART_BANNER;
