@@ -26,7 +26,7 @@ public class SwingHCreator : MonoBehaviour
 	{
 		if(HangersCreatorList.Count > index)
 		{
-			var item = Instantiate(HangersCreatorList[index]) as SwingHHanger;
+			Instantiate(HangersCreatorList[index]);
 		}
 	}
 }
