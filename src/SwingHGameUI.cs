@@ -55,8 +55,8 @@ public class SwingHGameUI : MonoBehaviour
 		gravitytxt.text = "Gravity: " + Math.Abs(SwingHGameplay.instance.gravity) + string.Empty;
 
 		// Zero counts as positive, so with no wind the left arrow still shows.
-		var wind = SwingHGameplay.instance.wind >= 0 ? true : false;
-		var gravity = SwingHGameplay.instance.gravity >= 0 ? true : false;
+		var wind = SwingHGameplay.instance.wind >= 0;
+		var gravity = SwingHGameplay.instance.gravity >= 0;
 
 		// A non-negative wind shows the left arrow and a negative one the right, opposite to the
 		// sign of the applied force.
