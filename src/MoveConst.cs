@@ -23,7 +23,7 @@ public class MoveConst : MonoBehaviour
         // This changes the fixed timestep for the whole project to 200 ticks per second. Delta is
         // 0.02 / 0.005 = 4, so each tick moves 0.19 / 4 = 0.0475, i.e. 9.5 units per second.
         Time.fixedDeltaTime = 0.005f; 
-        Delta = 0.02f / Time.fixedDeltaTime; ;
+        Delta = 0.02f / Time.fixedDeltaTime;
         // speed is negative, so a figure not moving left to right goes left, and the negation
         // sends the other one right.
         if(!isMoveLeftToRight)
