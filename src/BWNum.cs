@@ -42,7 +42,7 @@ public class BWNum : MonoBehaviour
     public void SetNum(int score, int index)
     {
         // index counts from the left of the decimal text, e.g. score 47 with index 1 gives 7.
-        char so = score.ToString()[index];
-        SetNum(int.Parse(so.ToString()));
+        char digit = score.ToString()[index];
+        SetNum(int.Parse(digit.ToString()));
     }
 }
