@@ -217,10 +217,10 @@ public class TorritiaNativeAndroidPlugin : MonoBehaviour
 	/// </summary>
 	private Texture2D ScreenShoot()
 	{
-		Texture2D texture1 = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
-		texture1.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
-		texture1.Apply();
-		return texture1;
+		Texture2D texture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
+		texture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
+		texture.Apply();
+		return texture;
 	}
 
 	public void TakeScreenShoot()
