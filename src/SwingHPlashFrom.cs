@@ -88,8 +88,8 @@ public class SwingHPlashFrom : MonoBehaviour
 
 	public void ShowStandPlayer(Vector3 pos)
 	{
-		var item = Player.position;
-		Player.position = new Vector3(pos.x, item.y, item.z);
+		var position = Player.position;
+		Player.position = new Vector3(pos.x, position.y, position.z);
 
 		Player.gameObject.SetActive(true);
 		MovePlayer();
